@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class FiniteStateMachine : MonoBehaviour {
+	public OnTheRunGameplay.StateType State;
+}

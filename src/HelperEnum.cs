@@ -1,0 +1,3 @@
+public class HelperEnum {
+	public enum ShowWndType { Course, Succeed, Get, Fail }
+}

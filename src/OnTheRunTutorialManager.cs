@@ -1,0 +1,5 @@
+public class OnTheRunTutorialManager {
+	public static OnTheRunTutorialManager Instance = new OnTheRunTutorialManager();
+
+	public bool TutorialActive;
+}

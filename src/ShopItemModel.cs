@@ -1,0 +1,4 @@
+public class ShopItemModel {
+	public int Value;
+	public float Price;
+}

@@ -1,0 +1,4 @@
+public class VipInfoModel {
+	public int Vip;
+	public float TotalPrice;
+}
