@@ -56,10 +56,10 @@ public class Program {
 		return Obj(name, parent).AddComponent<Text>();
 	}
 
-	static void Btn(string name, GameObject parent, UnityAction action) {
+	static void Btn(string name, GameObject parent, UnityAction action, string command = null) {
 		Button button = Obj(name, parent).AddComponent<Button>();
 		button.onClick.AddListener(action);
-		clicks[name] = button.Click;
+		clicks[command ?? name] = button.Click;
 	}
 
 	//一个视图: 每个Text字段一个子物体(inIcons: 各自放在图标下), 按钮在视图里
@@ -68,9 +68,7 @@ public class Program {
 		T view = obj.AddComponent<T>();
 		foreach (var field in typeof(T).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.DeclaredOnly))
 			field.SetValue(view, Txt(field.Name, inIcons ? Obj(field.Name + "_icon", obj) : obj));
-		Button button = Obj("buy", obj).AddComponent<Button>();
-		button.onClick.AddListener(() => buy(view));
-		clicks[name] = button.Click;
+		Btn("buy", obj, () => buy(view), name);
 		return view;
 	}
 

@@ -5,10 +5,8 @@ using UnityEngine.UI;
 public class UICurrencyPopup : MonoBehaviour {
 	public enum ShopPopupTypes { Money, Diamonds, Fuel }
 
-	public ShopPopupTypes type;
-
-	public void SetType(ShopPopupTypes shopType) {
-		type = shopType;
-		GetComponent<Text>().text = shopType.ToString();
+	//显示该类型
+	public void SetType(ShopPopupTypes type) {
+		GetComponent<Text>().text = type.ToString();
 	}
 }
