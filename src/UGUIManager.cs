@@ -321,10 +321,7 @@ public class UGUIManager : BaseUI {
 		BaseShowWnd(showwnd, HelperEnum.ShowWndType.Get, mod[0].Name);
 
 		//按钮不可点击
-		System.Action<GiftVipItem> disableButton = p => {
-			p.GetComponentInChildren<Button>().interactable = false;
-		};
-		disableButton(list_giftvipitem[System.Convert.ToInt32(tid.text)-1]);
+		list_giftvipitem[System.Convert.ToInt32(tid.text)-1].GetComponentInChildren<Button>().interactable = false;
 		
 
 	}
