@@ -103,13 +103,13 @@ public class UGUIManager : BaseUI {
 	/// </summary>
 	public void VCSetVipLevel() {
 		List<VipInfoModel> list = OnTheRunDataLoader.Instance.list_vipinfo;
-		int temp = 0;
+		int vipLevel = 0;
 		list.ForEach(p => {
 			if(PlayerPersistentData.Instance.TotalPay >= p.TotalPrice) {
-				temp = p.Vip;
+				vipLevel = p.Vip;
 			}
 		});
-		PlayerPersistentData.Instance.VipLevel = temp;
+		PlayerPersistentData.Instance.VipLevel = vipLevel;
 		HelperCom.instance.VCPrint(">>>>>>>>>>>>>>>>>>>>>>>设置VIP等级:" + PlayerPersistentData.Instance.VipLevel + "------总消费金额:" + PlayerPersistentData.Instance.TotalPay);
 	}
 
